@@ -108,7 +108,7 @@ public static class Host
         if (g.GetComponent<Text>() is Text text) line += " \"" + text.text + "\"";
         if (g.GetComponent<Toggle>() is Toggle toggle) line += toggle.isOn ? " [on]" : " [off]";
         if (g.GetComponent<Button>() is Button button && !button.interactable) line += " (not interactable)";
-        if (g.GetComponent<Image>() is Image image) line += " <" + image.sprite + (image.color.Equals(Color.white) ? "" : ", " + image.color) + ">";
+        if (g.GetComponent<Image>() is Image image) line += " <" + (image.sprite == null ? "no sprite" : image.sprite.name) + (image.color.Equals(Color.white) ? "" : ", " + image.color) + ">";
         Console.WriteLine(line);
         foreach (Transform child in t) Show(child, depth + 1);
     }

@@ -169,8 +169,8 @@ public static class Scenes
         menu.opponentsText = Label("OpponentsText", menu.friendlyPanelMiddle, "1v1");
         menu.modeText = Label("ModeText", menu.friendlyPanelMiddle, "3 goals");
         menu.selectTeamPanel = Obj("SelectTeamPanel", active: false);
-        menu.selectHomeTeamPanel = Obj("SelectHomeTeamPanel", menu.friendlyPanel, false);
-        menu.selectAwayTeamPanel = Obj("SelectAwayTeamPanel", menu.friendlyPanel, false);
+        menu.selectHomeTeamPanel = Obj("SelectHomeTeamPanel", active: false);
+        menu.selectAwayTeamPanel = Obj("SelectAwayTeamPanel", active: false);
 
         menu.mapSelectPanel = Obj("MapSelectPanel", active: false);
         menu.maps = Enumerable.Range(0, 6).Select(i => Obj("Map" + i, menu.mapSelectPanel, false)).ToArray();
@@ -216,6 +216,7 @@ public static class Scenes
         practice.spawnPos = Obj("SpawnPos").transform;
         practice.spawnPos.position = new Vector3(0, 0, -20);
         practice.ballTransform = Enumerable.Range(0, 4).Select(i => Obj("BallSpawn" + i).transform).ToArray();
+        for (int i = 0; i < 4; i++) practice.ballTransform[i].position = new Vector3(i * 4 - 6, 1, 10);
         practice.mapPrefabs = Enumerable.Range(0, 4).Select(i => Obj("Map" + i, active: false)).ToArray();
 
         GameObject vehicleCamera = Obj("VehicleCamera");
@@ -250,7 +251,7 @@ public static class Scenes
         noob.AddComponent<Collider>().isTrigger = true;
         noob.AddComponent<NoobTrigger>();
         Add<bl_HUDText>("HUDText");
-        Add<FollowBallArrow>("Arrow");
+        Add<FollowBallArrow>("Arrow").transform.position = new Vector3(0, 3, -15);
     }
 
     public static void Game()

@@ -817,7 +817,7 @@ public class MenuManager : MonoBehaviour
         else if (mode == 2)
         {
             mode = mode + 1;
-            modeText.text = "3 goal";
+            modeText.text = "3 goals";
         }
         else if (mode == 3)
         {
@@ -905,8 +905,7 @@ public class MenuManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Mode 1 is a friendly, with the home flag set from selectedCountry and the away flag from the
-    /// friendly pick. Any other mode is the tournament, which also saves Opponent and MyCountry for
+    /// Mode 1 is a friendly, with the home and away flags set from the friendly picks. Any other mode is the tournament, which also saves Opponent and MyCountry for
     /// the Game scene.
     /// </summary>
     public void Loading()
@@ -914,7 +913,7 @@ public class MenuManager : MonoBehaviour
         loadingPanel.SetActive(true);
         if (PlayerPrefs.GetInt("Mode", 0) == 1)
         {
-            homeFlag.GetComponent<Image>().sprite = selectedCountry;
+            homeFlag.GetComponent<Image>().sprite = flags[selectedFriendlyHome];
             awayFlag.GetComponent<Image>().sprite = flags[selectedFriendlyAway];
         }
         else
@@ -1095,13 +1094,17 @@ public class MenuManager : MonoBehaviour
 
     /// <summary>
     /// Draws seven different teams from indexes 1 to 23 that are not yet marked in numerbBool, and
-    /// marks each one. The retry loop ends only when a free index remains. The marks persist for
-    /// the session, so each call takes seven more teams.
+    /// marks each one. The retry loop ends only when a free index remains. The previous draw's
+    /// teams are freed first, so each call can use any team but the player's.
     /// </summary>
     private void CalculateLadder()
     {
         championsImage.SetActive(false);
         tournamentGoButton.SetActive(true);
+        for (int i = 1; i < numbers.Length; i++)
+        {
+            numerbBool[numbers[i]] = false;
+        }
         for (int i = 1; i < numbers.Length; i++)
         {
             int randomNumber = UnityEngine.Random.Range(1, 24);
@@ -1271,9 +1274,8 @@ public class MenuManager : MonoBehaviour
         flagPos[14].GetComponent<Image>().sprite = selectedCountry;
         PlayerPrefs.SetInt("Round", 0);
 
-        // The 10000 prize goes straight into the field without SaveMoney here. It is written to
-        // PlayerPrefs the next time SaveMoney runs, for example in the next SwitchStatus call.
-        money += 10000;
+        // The 10000 prize is saved and counted up on screen like other earnings.
+        UpdateMoney(-10000);
 
         CheckAchievement();
         CheckLeaderBoard();
@@ -1713,8 +1715,8 @@ public class MenuManager : MonoBehaviour
         playerPrefab.GetComponent<PropsManager>().propsFront[PlayerPrefs.GetInt("CurrentProps", 0)].SetActive(true);
 
         // Engine values per upgrade step: torque rises by 200 from 2000 to 3000, and max speed
-        // goes 150, 175, 200, 220, 250, 260. This reads the currentUpgrade field rather than the
-        // saved level.
+        // goes 150, 175, 200, 220, 250, 260. They follow the saved level, not the preview.
+        int currentUpgrade = PlayerPrefs.GetInt("UpgradeLevel", 0);
         if (currentUpgrade == 0)
         {
             playerPrefab.GetComponent<RCC_CarControllerV3>().engineTorque = 2000;

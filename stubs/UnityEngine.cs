@@ -590,8 +590,8 @@ namespace UnityEngine
         /// <summary>One frame: fixed steps for the scaled time that passed, then Update, coroutines and timers.</summary>
         public static void Frame()
         {
-            float delta = FrameStep * Time.timeScale;
             StartPending();
+            float delta = FrameStep * Time.timeScale;
             for (fixedTime += delta; fixedTime >= FixedStep - 1e-6f; fixedTime -= FixedStep)
             {
                 Time.deltaTime = FixedStep;
@@ -601,6 +601,7 @@ namespace UnityEngine
                 Resume(waitingFixed);
                 StartPending();
             }
+            StartPending();
             Time.deltaTime = delta;
             foreach (MonoBehaviour m in Scripts()) Send(m, "Update");
             Resume(waitingFrame);
