@@ -262,12 +262,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool mute;
-        public bool isPlaying { get; private set; }
-        public void Play()
-        {
-            isPlaying = true;
-            Console.WriteLine("Sound: " + gameObject.name + (mute || AudioListener.volume == 0 ? " (silent)" : ""));
-        }
+        public void Play() => Console.WriteLine("Sound: " + gameObject.name + (mute || AudioListener.volume == 0 ? " (silent)" : ""));
     }
 
     public class Animator : Behaviour

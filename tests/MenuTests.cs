@@ -346,7 +346,11 @@ public class MenuTests
         Assert.True(Shown("SelectHomeTeamPanel") && !Shown("FriendlyPanelMiddle"));
         Do("call MenuManager SwitchStatus 2");
         Assert.True(Shown("SelectAwayTeamPanel") && !Shown("SelectHomeTeamPanel"));
-        Do("call MenuManager SwitchStatus 13");
+        Do("call MenuManager SwitchStatus 9");
+        Assert.True(Shown("SelectHomeTeamPanel") && !Shown("FriendlyPanel"));
+        Do("call MenuManager SwitchStatus 10");
+        Assert.True(Shown("FriendlyPanel") && !Shown("SelectHomeTeamPanel"));
+        Do("call MenuManager SwitchStatus 2", "call MenuManager SwitchStatus 13");
         Assert.True(Shown("FriendlyPanel") && !Shown("SelectAwayTeamPanel"));
         Do("call MenuManager SwitchStatus 5");
         Assert.True(Shown("SettingPanel") && !Shown("FriendlyPanel"));
