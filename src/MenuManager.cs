@@ -905,8 +905,8 @@ public class MenuManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Mode 1 is a friendly, with the home and away flags set from the friendly picks. Any other mode is the tournament, which also saves Opponent and MyCountry for
-    /// the Game scene.
+    /// Mode 1 is a friendly, with the home and away flags set from the friendly picks. Any other
+    /// mode is the tournament, which also saves Opponent and MyCountry for the Game scene.
     /// </summary>
     public void Loading()
     {

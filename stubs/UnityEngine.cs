@@ -23,7 +23,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => o != null;
         public override bool Equals(object o) => o is Object other ? this == other : base.Equals(o);
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name;
 
         public static void Destroy(Object obj) => Engine.Destroy(obj);
         public static void Destroy(Object obj, float t) => Engine.After(t, () => Engine.Destroy(obj));
