@@ -8,7 +8,6 @@ using static Play;
 /// <summary>Faults mended in MenuManager; each test failed against the first commit.</summary>
 public class MenuFaultTests
 {
-    private static MenuManager Menu => Find("MenuManager").GetComponent<MenuManager>();
 
     [Fact]
     public void ThreeGoalsIsPlural()

@@ -6,7 +6,6 @@ using static Play;
 
 public class MenuTests
 {
-    private static MenuManager Menu => Find("MenuManager").GetComponent<MenuManager>();
     private static string Sprite(GameObject g) => g.GetComponent<Image>().sprite?.name;
 
     [Fact]

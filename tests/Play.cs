@@ -36,6 +36,7 @@ public static class Play
     }
 
     public static GameObject Find(string name) => GameObject.Find(name);
+    public static MenuManager Menu => Find("MenuManager").GetComponent<MenuManager>();
     public static string Text(string name) => Find(name).GetComponent<Text>().text;
     public static bool Shown(string name) => Find(name) != null;
     public static int Saved(string key) => PlayerPrefs.GetInt(key, -1);
