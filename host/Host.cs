@@ -109,7 +109,17 @@ public static class Host
         if (g.GetComponent<Toggle>() is Toggle toggle) line += toggle.isOn ? " [on]" : " [off]";
         if (g.GetComponent<Button>() is Button button && !button.interactable) line += " (not interactable)";
         if (g.GetComponent<Image>() is Image image) line += " <" + (image.sprite == null ? "no sprite" : image.sprite.name) + (image.color.Equals(Color.white) ? "" : ", " + image.color) + ">";
+        if (g.GetComponent<Rigidbody>() is Rigidbody body) line += " at " + t.position + " moving " + body.velocity;
+        if (g.GetComponent<Renderer>() is TrailRenderer trail) line += trail.enabled ? " trail on" : "";
+        else if (g.GetComponent<Renderer>()?.material is Material m)
+            line += " <" + m.name + (m.GetTexture("_MainTex") is Texture tex ? ", " + tex.name : "") + (m.color.Equals(Color.white) ? "" : ", " + m.color) + ">";
+        if (g.GetComponent<FollowBallArrow>() != null) line += " facing " + t.forward;
+        if (g.GetComponent<VehicleCamera>() is VehicleCamera view) line += " distance " + Number(view.distance) + ", height " + Number(view.height);
+        if (g.GetComponent<Camera>() is Camera camera && camera.fieldOfView != 60) line += " field of view " + Number(camera.fieldOfView);
+        if (g.GetComponent<RCC_CarControllerV3>() is RCC_CarControllerV3 car) line += " torque " + Number(car.engineTorque) + ", max speed " + Number(car.maxspeed);
         Console.WriteLine(line);
         foreach (Transform child in t) Show(child, depth + 1);
     }
+
+    private static string Number(float value) => value.ToString("0.##", CultureInfo.InvariantCulture);
 }

@@ -126,6 +126,7 @@ public static class Scenes
 
         menu.menuCar = Obj("MenuCar");
         menu.menuCarRenderer = menu.menuCar.AddComponent<Renderer>();
+        Add<Renderer>("Number", menu.menuCar).material = numberMaterial;
         menu.propsFrontContainer = Enumerable.Range(0, 3).Select(i => Obj("PropsFront" + i, menu.menuCar)).ToArray();
         menu.propsTopContainer = Enumerable.Range(0, 3).Select(i => Obj("PropsTop" + i, menu.menuCar)).ToArray();
         menu.moneyText = Label("MoneyText", null);
@@ -247,6 +248,7 @@ public static class Scenes
         goal.AddComponent<Collider>().isTrigger = true;
         goal.AddComponent<AudioSource>();
         goal.AddComponent<PracticeGoalScoredTrigger>().net = netMaterial;
+        Add<Renderer>("Net", goal).material = netMaterial;
         GameObject noob = Obj("NoobTrigger");
         noob.AddComponent<Collider>().isTrigger = true;
         noob.AddComponent<NoobTrigger>();
@@ -271,14 +273,12 @@ public static class Scenes
         canvas.carSpawns[0].position = new Vector3(0, 0, -15);
         canvas.carSpawns[1].position = new Vector3(0, 0, 15);
         canvas.carSpawns[1].rotation = Quaternion.LookRotation(new Vector3(0, 0, -1));
-        canvas.cars = new[] { Car("PlayerCar", "MyCar"), Car("OpponentCar") };
-        for (int i = 0; i < 2; i++)
-        {
-            canvas.cars[i].AddComponent<Rigidbody>();
-            canvas.cars[i].AddComponent<Collider>();
-            canvas.cars[i].transform.position = canvas.carSpawns[i].position;
-            canvas.cars[i].transform.rotation = canvas.carSpawns[i].rotation;
-        }
+        canvas.cars = new[] { UnityEngine.Object.Instantiate(playerPrefab, canvas.carSpawns[0].position, canvas.carSpawns[0].rotation), Car("OpponentCar") };
+        canvas.cars[0].name = "PlayerCar";
+        canvas.cars[1].AddComponent<Rigidbody>();
+        canvas.cars[1].AddComponent<Collider>();
+        canvas.cars[1].transform.position = canvas.carSpawns[1].position;
+        canvas.cars[1].transform.rotation = canvas.carSpawns[1].rotation;
 
         GameObject roof = Obj("GateRoof");
         roof.transform.position = new Vector3(0, 4, 30);
