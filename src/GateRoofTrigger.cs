@@ -26,8 +26,10 @@ public class GateRoofTrigger : MonoBehaviour {
 			count = true;
 	}
 	void OnTriggerExit(Collider target){
-		if(target.tag == "Ball")
+		if(target.tag == "Ball"){
 			count = false;
+			time = 0;
+		}
 	}
 
 }

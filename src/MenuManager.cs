@@ -1101,6 +1101,7 @@ public class MenuManager : MonoBehaviour
     {
         championsImage.SetActive(false);
         tournamentGoButton.SetActive(true);
+        forfeitButton.SetActive(true);
         for (int i = 1; i < numbers.Length; i++)
         {
             numerbBool[numbers[i]] = false;

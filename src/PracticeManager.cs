@@ -48,7 +48,7 @@ using UnityEngine.Advertisements;
 			AudioListener.volume = 0;
 			playerCar = PlayerPrefs.GetInt("SelectedCar", 0);
 			PlayerPrefs.SetInt("MoneyEarned", 0);
-			GameObject car = (GameObject)Instantiate(playerCarsPrefab[0], spawnPos.position, spawnPos.rotation);
+			GameObject car = (GameObject)Instantiate(playerCarsPrefab[playerCar], spawnPos.position, spawnPos.rotation);
 			car.GetComponent<RCC_CarControllerV3>().canControl = true;
 			// Found by tag, not from the car just created, so the car prefab must carry the MyCar
 			// tag.
@@ -106,6 +106,7 @@ using UnityEngine.Advertisements;
 
 		public void Jump()
 		{
+			jump = false;
 			if (isGrounded )
 			{
 				Vector3 forward = ball.transform.position - player.transform.position;
@@ -256,7 +257,7 @@ using UnityEngine.Advertisements;
 		{
 			// The old car is replaced at spawnPos and gets a fresh ShotScript.
 			Destroy(player);
-			GameObject car = (GameObject)Instantiate(playerCarsPrefab[0], spawnPos.position, spawnPos.rotation);
+			GameObject car = (GameObject)Instantiate(playerCarsPrefab[playerCar], spawnPos.position, spawnPos.rotation);
 			car.GetComponent<RCC_CarControllerV3>().canControl = true;
 			playerRigidbody = car.GetComponent<Rigidbody>();
 			animationisOn = false;
@@ -267,6 +268,8 @@ using UnityEngine.Advertisements;
 
 		public void SpawnBall()
 		{
+			// A push still pending was meant for the ball being replaced.
+			CancelInvoke("AddForceToBall");
 			if (ball)
 			{
 				Destroy(ball);

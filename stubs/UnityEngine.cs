@@ -92,7 +92,8 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        public void Invoke(string methodName, float time) => Engine.After(time, () => Engine.Send(this, methodName));
+        public void Invoke(string methodName, float time) => Engine.After(time, () => Engine.Send(this, methodName), (this, methodName));
+        public void CancelInvoke(string methodName) => Engine.Cancel((this, methodName));
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -412,7 +413,7 @@ namespace UnityEngine
         public static bool quit;
         internal static bool loading;
         private static readonly List<GameObject> scene = new List<GameObject>();
-        private static readonly List<(float time, Action action)> timers = new List<(float, Action)>();
+        private static readonly List<(float time, Action action, object invoke)> timers = new List<(float, Action, object)>();
         private static readonly List<(MonoBehaviour owner, IEnumerator routine)> waitingFrame = new List<(MonoBehaviour, IEnumerator)>(), waitingFixed = new List<(MonoBehaviour, IEnumerator)>();
         private static float time, fixedTime;
         private static int? pendingScene;
@@ -448,7 +449,8 @@ namespace UnityEngine
             }
         }
 
-        internal static void After(float seconds, Action action) => timers.Add((time + seconds, action));
+        internal static void After(float seconds, Action action, object invoke = null) => timers.Add((time + seconds, action, invoke));
+        internal static void Cancel(object invoke) => timers.RemoveAll(t => invoke.Equals(t.invoke));
 
         internal static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {

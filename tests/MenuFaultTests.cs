@@ -37,6 +37,8 @@ public class MenuFaultTests
         Assert.Equal((2400, 200), (car.engineTorque, car.maxspeed));
         Do("call MenuManager ToCostumization", "toggle UpgradeButton", "call MenuManager NextCustomization", "call MenuManager NextCustomization", "toggle SkinButton");
         Assert.Equal((2400, 200), (car.engineTorque, car.maxspeed));
+        Do("toggle UpgradeButton", "call MenuManager NextCustomization", "call MenuManager DonewithCustomization");
+        Assert.Equal((2400, 200), (car.engineTorque, car.maxspeed));
     }
 
     [Fact]

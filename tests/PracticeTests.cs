@@ -71,6 +71,15 @@ public class PracticeTests
     }
 
     [Fact]
+    public void AReplacedBallIsPushedOnlyOnce()
+    {
+        Practice();
+        while (Map != 2) Do("call PracticeManager Restart");
+        Do("call PracticeManager Resume", "touch NoobTrigger BallPractice(Clone)", "wait 5.6");
+        Assert.Equal(1.6f, Ball.GetComponent<Rigidbody>().velocity.z, 3);
+    }
+
+    [Fact]
     public void TheFirstTouchOfTheBallCountsOneShot()
     {
         Practice();
@@ -136,6 +145,8 @@ public class PracticeTests
         Assert.Equal(5, car.velocity.y);
         Do("wait 2", "call PracticeManager Jump");
         Assert.Equal(10, car.velocity.y);
+        Do("wait 5", "call PracticeManager PreJump", "call PracticeManager Jump");
+        Assert.Equal(15, car.velocity.y);
 
         Do("call PracticeManager Nitro", "wait 0.2");
         float speed = car.velocity.z;
