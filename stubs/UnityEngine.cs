@@ -604,8 +604,8 @@ namespace UnityEngine
             time += delta;
             foreach (var timer in timers.Where(t => t.time <= time + 1e-6f).OrderBy(t => t.time).ToList())
             {
-                timers.Remove(timer);
-                timer.action();
+                // A timer that an earlier one in this frame cancelled is no longer in the list.
+                if (timers.Remove(timer)) timer.action();
             }
             scene.RemoveAll(g => g.destroyed);
             Input.mouseDown = false;
