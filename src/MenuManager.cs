@@ -37,7 +37,7 @@ public class MenuManager : MonoBehaviour
     /// One flag per team index from 0 to 23. A true entry marks a team as already used, so the
     /// ladder draw skips it.
     /// </summary>
-    private bool[] numerbBool = new bool[24];
+    private bool[] usedTeams = new bool[24];
     public SettingsPanel settingsPanel;
     public Text tournamentWinsText;
     public Text winsText;
@@ -231,7 +231,7 @@ public class MenuManager : MonoBehaviour
         CheckLeaderBoard();
 
         // First checks
-        numerbBool[selectedTeam] = true;
+        usedTeams[selectedTeam] = true;
 
 
         opponent = PlayerPrefs.GetInt("Opponent");
@@ -256,7 +256,7 @@ public class MenuManager : MonoBehaviour
             if (PlayerPrefs.GetInt("Win", 0) == 1)
             {
                CheckChampionship();
-                SimulateFirstRoundFterWin();
+                SimulateFirstRoundAfterWin();
             }
             else if (PlayerPrefs.GetInt("Win", 0) == 2)
             {
@@ -581,41 +581,41 @@ public class MenuManager : MonoBehaviour
         if (imBuyingBall == true)
         {
             // Prices by car index. Index 0, or any unknown index, costs 0.
-            int tempVal;
+            int price;
             switch (ballToBuy)
             {
                 case 1:
-                    tempVal = 500;
+                    price = 500;
                     break;
                 case 2:
-                    tempVal = 750;
+                    price = 750;
                     break;
                 case 3:
-                    tempVal = 850;
+                    price = 850;
                     break;
                 case 4:
-                    tempVal = 900;
+                    price = 900;
                     break;
                 case 5:
-                    tempVal = 1000;
+                    price = 1000;
                     break;
                 case 6:
-                    tempVal = 1100;
+                    price = 1100;
                     break;
                 case 7:
-                    tempVal = 1250;
+                    price = 1250;
                     break;
                 case 8:
-                    tempVal = 1500;
+                    price = 1500;
                     break;
                 default:
-                    tempVal = 0;
+                    price = 0;
                     break;
             }
 
-            if (money >= tempVal)
+            if (money >= price)
             {
-                UpdateMoney(tempVal);
+                UpdateMoney(price);
                 // Ownership is tested with HasKey elsewhere, so only the presence of "Car" plus
                 // the index matters, not the value stored.
                 PlayerPrefs.SetInt("Car" + ballToBuy, 1);
@@ -1028,7 +1028,7 @@ public class MenuManager : MonoBehaviour
     public void SelectTeam(int num)
     {
         // Marks the chosen team as taken so the ladder draw does not put it in the bracket again.
-        numerbBool[num] = true;
+        usedTeams[num] = true;
         selectTeamPanel.SetActive(false);
         StartEuro2016();
     }
@@ -1093,7 +1093,7 @@ public class MenuManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Draws seven different teams from indexes 1 to 23 that are not yet marked in numerbBool, and
+    /// Draws seven different teams from indexes 1 to 23 that are not yet marked in usedTeams, and
     /// marks each one. The retry loop ends only when a free index remains. The previous draw's
     /// teams are freed first, so each call can use any team but the player's.
     /// </summary>
@@ -1104,17 +1104,17 @@ public class MenuManager : MonoBehaviour
         forfeitButton.SetActive(true);
         for (int i = 1; i < numbers.Length; i++)
         {
-            numerbBool[numbers[i]] = false;
+            usedTeams[numbers[i]] = false;
         }
         for (int i = 1; i < numbers.Length; i++)
         {
             int randomNumber = UnityEngine.Random.Range(1, 24);
-            while (numerbBool[randomNumber] == true)
+            while (usedTeams[randomNumber] == true)
             {
                 randomNumber = UnityEngine.Random.Range(1, 24);
             }
             numbers[i] = randomNumber;
-            numerbBool[randomNumber] = true;
+            usedTeams[randomNumber] = true;
         }
         // Saved so CheckChampionship can rebuild the same bracket after the Game scene returns to
         // the menu.
@@ -1157,7 +1157,7 @@ public class MenuManager : MonoBehaviour
     /// Fills the second-round slots 8 to 11 after a first-round win. random2, random3 and random4
     /// pick the winner of the pairs 2–3, 4–5 and 6–7.
     /// </summary>
-    private void SimulateFirstRoundFterWin()
+    private void SimulateFirstRoundAfterWin()
     {
         firstLinks.SetActive(true);
         firstLinksRight.SetActive(true);
@@ -1538,7 +1538,7 @@ public class MenuManager : MonoBehaviour
             opponent = PlayerPrefs.GetInt("Opponent");
             // Replaying the first round at Round 2 takes the reload branch, so the saved winners
             // are reused.
-            SimulateFirstRoundFterWin();
+            SimulateFirstRoundAfterWin();
 
         }
         else if (PlayerPrefs.GetInt("Round", 0) == 3)
@@ -1575,7 +1575,7 @@ public class MenuManager : MonoBehaviour
             numbers[7] = PlayerPrefs.GetInt("Team8");
 
             opponent = PlayerPrefs.GetInt("Opponent");
-            SimulateFirstRoundFterWin();
+            SimulateFirstRoundAfterWin();
             SimulateSecondRoundAfterWin();
 
         }
