@@ -318,8 +318,7 @@ public class MenuManager : MonoBehaviour
 
         // Only one menu ball exists at a time. ResetBall destroys this instance and spawns a new
         // one.
-        GameObject tempBall = Instantiate(ball, ballSpawn.position, ballSpawn.rotation) as GameObject;
-        currentBall = tempBall;
+        currentBall = Instantiate(ball, ballSpawn.position, ballSpawn.rotation);
     }
 
     void Update()
@@ -355,8 +354,7 @@ public class MenuManager : MonoBehaviour
     {
         Destroy(currentBall);
        
-        GameObject tempBall = Instantiate(ball, ballSpawn.position, ballSpawn.rotation) as GameObject;
-        currentBall = tempBall;
+        currentBall = Instantiate(ball, ballSpawn.position, ballSpawn.rotation);
         ballCanBeHit = true;
     }
 
@@ -1588,10 +1586,7 @@ public class MenuManager : MonoBehaviour
         // A narrower view and a camera at z -16 frame the car up close. BackToMain and
         // DonewithCustomization set the view back to 60.
         Camera.main.fieldOfView = 40;
-        Vector3 temp1;
-
-        temp1 = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, -16f);
-        Camera.main.transform.position = temp1;
+        Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, -16f);
 
         customizationPanel.SetActive(true);
         customizationPanel.transform.Find("SkinButton").gameObject.GetComponent<Toggle>().isOn = true;

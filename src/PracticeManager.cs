@@ -48,7 +48,7 @@ using UnityEngine.Advertisements;
 			AudioListener.volume = 0;
 			playerCar = PlayerPrefs.GetInt("SelectedCar", 0);
 			PlayerPrefs.SetInt("MoneyEarned", 0);
-			GameObject car = (GameObject)Instantiate(playerCarsPrefab[playerCar], spawnPos.position, spawnPos.rotation);
+			GameObject car = Instantiate(playerCarsPrefab[playerCar], spawnPos.position, spawnPos.rotation);
 			car.GetComponent<RCC_CarControllerV3>().canControl = true;
 			// Found by tag, not from the car just created, so the car prefab must carry the MyCar
 			// tag.
@@ -75,7 +75,7 @@ using UnityEngine.Advertisements;
 				RCC_Settings.Instance.useAccelerometerForSteering = true;
 			}
 			
-			ShotScript ss = player.AddComponent<ShotScript>();
+			player.AddComponent<ShotScript>();
 			shotScript = player.GetComponent<ShotScript>();
 			// The scene stays frozen and silent until Resume.
 			Time.timeScale = 0;
@@ -257,13 +257,13 @@ using UnityEngine.Advertisements;
 		{
 			// The old car is replaced at spawnPos and gets a fresh ShotScript.
 			Destroy(player);
-			GameObject car = (GameObject)Instantiate(playerCarsPrefab[playerCar], spawnPos.position, spawnPos.rotation);
+			GameObject car = Instantiate(playerCarsPrefab[playerCar], spawnPos.position, spawnPos.rotation);
 			car.GetComponent<RCC_CarControllerV3>().canControl = true;
 			playerRigidbody = car.GetComponent<Rigidbody>();
 			animationisOn = false;
 			SpawnBall();
 			player = car;
-			ShotScript ss = player.AddComponent<ShotScript>();
+			player.AddComponent<ShotScript>();
         }
 
 		public void SpawnBall()
