@@ -1712,33 +1712,33 @@ public class MenuManager : MonoBehaviour
 
         // Engine values per upgrade step: torque rises by 200 from 2000 to 3000, and max speed
         // goes 150, 175, 200, 220, 250, 260. They follow the saved level, not the preview.
-        int currentUpgrade = PlayerPrefs.GetInt("UpgradeLevel", 0);
-        if (currentUpgrade == 0)
+        int savedUpgrade = PlayerPrefs.GetInt("UpgradeLevel", 0);
+        if (savedUpgrade == 0)
         {
             playerPrefab.GetComponent<RCC_CarControllerV3>().engineTorque = 2000;
             playerPrefab.GetComponent<RCC_CarControllerV3>().maxspeed = 150;
         }
-        else if (currentUpgrade == 1)
+        else if (savedUpgrade == 1)
         {
             playerPrefab.GetComponent<RCC_CarControllerV3>().engineTorque = 2200;
             playerPrefab.GetComponent<RCC_CarControllerV3>().maxspeed = 175;
         }
-        else if (currentUpgrade == 2)
+        else if (savedUpgrade == 2)
         {
             playerPrefab.GetComponent<RCC_CarControllerV3>().engineTorque = 2400;
             playerPrefab.GetComponent<RCC_CarControllerV3>().maxspeed = 200;
         }
-        else if (currentUpgrade == 3)
+        else if (savedUpgrade == 3)
         {
             playerPrefab.GetComponent<RCC_CarControllerV3>().engineTorque = 2600;
             playerPrefab.GetComponent<RCC_CarControllerV3>().maxspeed = 220;
         }
-        else if (currentUpgrade == 4)
+        else if (savedUpgrade == 4)
         {
             playerPrefab.GetComponent<RCC_CarControllerV3>().engineTorque = 2800;
             playerPrefab.GetComponent<RCC_CarControllerV3>().maxspeed = 250;
         }
-        else if (currentUpgrade == 5)
+        else if (savedUpgrade == 5)
         {
             playerPrefab.GetComponent<RCC_CarControllerV3>().engineTorque = 3000;
             playerPrefab.GetComponent<RCC_CarControllerV3>().maxspeed = 260;
