@@ -597,7 +597,6 @@ namespace UnityEngine
                 Resume(waitingFixed);
                 StartPending();
             }
-            StartPending();
             Time.deltaTime = delta;
             foreach (MonoBehaviour m in Scripts()) Send(m, "Update");
             Resume(waitingFrame);
